@@ -84,10 +84,8 @@ public class playerPlaceScript : MonoBehaviour {
 		}
 		if(isGameOver){
 			for(int i = 0; i < Input.touchCount; i++){
-				Acc = Input.GetTouch(0).position;
+				Acc = Input.GetTouch(i).position;
 				if(Acc.x > 0 && Acc.y > 0){
-					// Cleared before loading so the garage load starts only once.
-					isGameOver = false;
 					Application.LoadLevelAsync("garage");
 				}
 			}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarControl : MonoBehaviour {
+	public bool human;
+	public bool isAlife = true;
+}

@@ -50,7 +50,7 @@ public static class Program {
 			Input.touches.Add(new Touch { position = new Vector2(float.Parse(w[i]), float.Parse(w[i + 1])) });
 		if(w[0] == "place") race.place = int.Parse(w[1]);
 		if(w[0] == "crash") race.cars[humanCar].GetComponent<CarControl>().isAlife = false;
-		if(w[0] == "room") PhotonNetwork.rooms.Add(new RoomInfo { Name = w[1] });
+		if(w[0] == "room") PhotonNetwork.rooms.Add(new RoomInfo { Name = w[1], level = "derbytrack" + w[2] });
 		GUI.Frame(w[0] == "click" ? new Vector2(float.Parse(w[1]), float.Parse(w[2])) : null);
 		GameObject.SendMessageToAll("Update");
 		GameObject.SendMessageToAll("OnGUI");

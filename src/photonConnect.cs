@@ -87,7 +87,9 @@ public class photonConnect : MonoBehaviour
     void OnJoinedRoom(){
         joinRoom = true;
         // The track value 1 to 4 gives the scene names "derbytrack1" to "derbytrack4".
-        PhotonNetwork.LoadLevel("derbytrack" + track);
+        if(PhotonNetwork.isMasterClient){
+            PhotonNetwork.LoadLevel("derbytrack" + track);
+        }
     }
 
     void OnJoinedLobby(){

@@ -87,6 +87,7 @@ public class playerPlaceScript : MonoBehaviour {
 				Acc = Input.GetTouch(i).position;
 				if(Acc.x > 0 && Acc.y > 0){
 					Application.LoadLevelAsync("garage");
+					break;
 				}
 			}
 		}

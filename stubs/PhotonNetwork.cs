@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class RoomInfo {
-	public string Name;
+	public string Name, level;
 }
 
 public static class PhotonNetwork {
-	public static bool automaticallySyncScene, insideLobby;
+	public static bool automaticallySyncScene, insideLobby, isMasterClient;
 	public static string connectionStateDetailed = "";
 	public static List<RoomInfo> rooms = new();
 	static Action answer;
@@ -30,15 +30,18 @@ public static class PhotonNetwork {
 		roomName ??= Guid.NewGuid().ToString();
 		rooms.Add(new RoomInfo { Name = roomName });
 		JoinRoom(roomName);
+		isMasterClient = true;
 	}
 
 	public static void JoinRoom(string roomName){
 		connectionStateDetailed = "Joining";
-		insideLobby = false;
+		insideLobby = isMasterClient = false;
 		answer = () => {
-			if(!rooms.Exists(r => r.Name == roomName)) JoinedLobby();
+			RoomInfo room = rooms.Find(r => r.Name == roomName);
+			if(room == null) JoinedLobby();
 			else {
 				connectionStateDetailed = "Joined";
+				if(automaticallySyncScene && room.level != null) Application.loadedLevelName = room.level;
 				GameObject.SendMessageToAll("OnJoinedRoom");
 			}
 		};

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: what the scripts and the example call. Nothing is drawn: GUI keeps
-// each frame's controls with their screen rectangles; the host sets clicks and touches.
+// Stand-in for the Unity engine. Nothing is drawn: GUI keeps each frame's controls and rectangles.
 using System.Collections.Generic;
 using System.Reflection;
 

@@ -41,7 +41,7 @@ public static class PhotonNetwork {
 			if(room == null) JoinedLobby();
 			else {
 				connectionStateDetailed = "Joined";
-				if(automaticallySyncScene && room.level != null) Application.loadedLevelName = room.level;
+				if(automaticallySyncScene && room.level != null) LoadLevel(room.level);
 				GameObject.SendMessageToAll("OnJoinedRoom");
 			}
 		};

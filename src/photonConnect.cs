@@ -104,7 +104,7 @@ public class photonConnect : MonoBehaviour
     void AutoResize(float screenWidth, float screenHeight){
         // Scales the 480x320 design layout to the screen; on 960x640 every GUI coordinate is
         // doubled.
-        Vector3 scale = new Vector3 ((float)Screen.width / screenWidth, (float)Screen.height / screenHeight, 1.0f);
+        Vector3 scale = new Vector3 (Screen.width / screenWidth, Screen.height / screenHeight, 1.0f);
         GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
     }
 }

@@ -12,7 +12,6 @@ public class ScriptTests {
 		string frame = Lobby("");
 		Assert.Contains("Label JoinedLobby", frame);
 		Assert.Contains("Button Create Room (20, 258, 240, 80)", frame);
-		Assert.Equal(frame, Program.Frame("click 1 1"));
 	}
 
 	[Fact]

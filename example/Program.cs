@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class Program {
 	static string[] banners = { "playerLoose", "playerWin", "secondPlace", "thirdPlace" };
-	static GUITexture[] textures = new GUITexture[4];
+	static GUITexture[] textures = new GUITexture[banners.Length];
 	static int humanCar;
 	static playerPlaceScript race;
 
@@ -31,11 +31,11 @@ public static class Program {
 		GameObject.scene.Clear();
 		race = new GameObject().AddComponent<playerPlaceScript>();
 		race.cars = new GameObject[5];
-		for(int i = 0; i < 5; i++){
+		for(int i = 0; i < race.cars.Length; i++){
 			race.cars[i] = new GameObject();
 			race.cars[i].AddComponent<CarControl>().human = i == humanCar;
 		}
-		for(int i = 0; i < 4; i++){
+		for(int i = 0; i < banners.Length; i++){
 			textures[i] = new GameObject().AddComponent<GUITexture>();
 			textures[i].gameObject.SetActive(false);
 			typeof(playerPlaceScript).GetField(banners[i]).SetValue(race, textures[i]);
@@ -60,7 +60,7 @@ public static class Program {
 		string shows = string.Join("\n", GUI.shown) + $"\nlevel {Application.loadedLevelName}, money {PlayerPrefs.GetInt("playerMoney")}\n";
 		if(race == null) return shows;
 		shows += "cars in race:" + string.Concat(race.cars.Select((car, i) => car.activeSelf ? " " + i : "")) + "\n";
-		for(int i = 0; i < 4; i++)
+		for(int i = 0; i < banners.Length; i++)
 			if(textures[i].gameObject.activeSelf) shows += banners[i] + " " + textures[i].pixelInset + "\n";
 		return shows;
 	}
